@@ -1,0 +1,147 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Waves here use indices 0-4, 5-10 and 11-18, so SpawnPoints needs at least 19 entries. Each
+/// Update check must list exactly the indices its group activates.
+/// </summary>
+public class Level14Enim : MonoBehaviour {
+
+	public GameObject[] SpawnPoints ;
+	
+	/// <summary>
+	/// Each flag lets its step fire only once. FirstToCall marks wave 1 as spawned, and the others
+	/// mark waves 1, 2 and 3 as cleared.
+	/// </summary>
+	bool FirstToCall ; 
+	bool SecondToCall ;
+	bool ThirdToCall ;
+	bool ShowLastTxt ;
+	
+	
+	public GameObject ShowWaveText ;
+	public GameObject NextLevel ;
+	
+	
+	public UILabel Wave_Number ; 
+	// Use this for initialization
+	void Start () {
+		
+		StartCoroutine ( Wait ( 5f , 1 ) ) ;
+		ShowWaveText.SendMessage ( "DrawTextCenterScreen" , "Enemy Wave 1 Coming" , SendMessageOptions.DontRequireReceiver ) ;
+		Wave_Number.text = "1";
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+		// Unity's null check is true only for destroyed objects, so inactive spawn points keep
+		// this false until wave 1 has been spawned and then destroyed.
+		if ( !SecondToCall && SpawnPoints [ 0 ] == null && SpawnPoints [ 1 ] == null && SpawnPoints [ 2 ] == null && SpawnPoints [ 3 ] == null && SpawnPoints [ 4 ] == null )
+		{
+			// The flag is flipped first so the branch runs once, even though Update checks it
+			// every frame.
+			SecondToCall = !SecondToCall ;
+			
+			
+			// For a clear at time t, the next wave is announced at t+7 and spawns at t+13.
+			// StillAll holds friendly units still until then.
+			StartCoroutine ( Wait ( 7 , 2 ) ) ;
+			SolidersActive.StillAll = true ; 
+			ShowWaveText.SendMessage ( "DrawTextCenterScreen" , "Wave 1 Completed" , SendMessageOptions.DontRequireReceiver ) ;
+		}
+		
+		if ( !ThirdToCall && SpawnPoints [ 5 ] == null && SpawnPoints [ 6 ] == null && SpawnPoints [ 7 ] == null && SpawnPoints [ 8 ] == null && SpawnPoints [ 9] == null && SpawnPoints [ 10 ] == null )
+		{
+			ThirdToCall = !ThirdToCall ;
+			
+			
+			StartCoroutine ( Wait ( 7 , 3 ) ) ;
+			SolidersActive.StillAll = true ;
+			ShowWaveText.SendMessage ( "DrawTextCenterScreen" , "Wave 2 Completed" , SendMessageOptions.DontRequireReceiver ) ;
+		}
+		
+		
+		// Passing this schedules the level-complete panel 7 seconds later.
+		if ( !ShowLastTxt && SpawnPoints [ 11 ] == null && SpawnPoints [ 12 ] == null && SpawnPoints [ 13 ] == null && SpawnPoints [ 14 ] == null && SpawnPoints [ 15 ] == null && SpawnPoints [ 16 ] == null && SpawnPoints [ 17 ] == null && SpawnPoints [ 18 ] == null )
+		{
+			ShowLastTxt = true ;
+			
+			
+			StartCoroutine ( Wait ( 7 , 4 ) ) ;
+			SolidersActive.StillAll = true ;
+			ShowWaveText.SendMessage ( "DrawTextCenterScreen" , "Wave 3 Completed" , SendMessageOptions.DontRequireReceiver ) ;
+		}
+	}
+	
+	
+	/// <summary>
+	/// abc picks the step: 1 spawns wave 1, 2 and 3 announce and then spawn the next wave, and 4
+	/// opens the level-complete panel.
+	/// </summary>
+	IEnumerator Wait ( float Sec , int abc )
+	{
+		yield return new WaitForSeconds ( Sec );
+		switch ( abc )
+		{
+		case 1:
+			if ( !FirstToCall )
+			{
+				FirstGroup () ;
+			}
+			break ;
+		case 2:
+			ShowWaveText.SendMessage ( "DrawTextCenterScreen" , "Enemy Wave 2 Coming" , SendMessageOptions.DontRequireReceiver ) ;
+			Wave_Number.text = "2";
+			yield return new WaitForSeconds (6);
+			SolidersActive.StillAll = false ;
+			SecondGroup ();
+			break ;
+		case 3:
+			ShowWaveText.SendMessage ( "DrawTextCenterScreen" , "Enemy Wave 3 Coming" , SendMessageOptions.DontRequireReceiver ) ;
+			Wave_Number.text = "3";
+			yield return new WaitForSeconds (6);
+			SolidersActive.StillAll = false ;
+			ThirdGroup () ;
+			break ;
+		case 4:
+			// NextLevel must carry a LevelUp component, or this throws.
+			NextLevel.GetComponent <LevelUp> ().LevelUpPanel () ;
+			break ;
+		}
+		
+	}
+	
+	void FirstGroup ()
+	{
+		FirstToCall = true ;
+		SpawnPoints [ 0 ].SetActive ( true ) ;
+		SpawnPoints [ 1 ].SetActive ( true ) ;
+		SpawnPoints [ 2 ].SetActive ( true ) ;
+		SpawnPoints [ 3 ].SetActive ( true ) ;
+		SpawnPoints [ 4 ].SetActive ( true ) ;
+	}
+	
+	
+	void SecondGroup ()
+	{
+		SpawnPoints [ 5 ].SetActive ( true ) ;
+		SpawnPoints [ 6 ].SetActive ( true ) ;
+		SpawnPoints [ 7 ].SetActive ( true ) ;
+		SpawnPoints [ 8 ].SetActive ( true ) ;
+		SpawnPoints [ 9 ].SetActive ( true ) ;
+		SpawnPoints [ 10 ].SetActive ( true ) ;
+	}
+	
+	void ThirdGroup ()
+	{
+		SpawnPoints [ 11 ].SetActive ( true ) ;
+		SpawnPoints [ 12 ].SetActive ( true ) ;
+		SpawnPoints [ 13 ].SetActive ( true ) ;
+		SpawnPoints [ 14 ].SetActive ( true ) ;
+		SpawnPoints [ 15 ].SetActive ( true ) ;
+		SpawnPoints [ 16 ].SetActive ( true ) ;
+		SpawnPoints [ 17 ].SetActive ( true ) ;
+		SpawnPoints [ 18 ].SetActive ( true ) ;
+	}
+}

@@ -1,0 +1,36 @@
+using UnityEngine;
+
+public class Lying_Enim : MonoBehaviour {
+	int Count;	
+	public GameObject ParticalEffect;
+	
+	Lying_EnimMove Obj;
+	public AudioClip DieSound;
+	// Use this for initialization
+	void Start () {
+		Obj = GetComponent<Lying_EnimMove>();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+	
+	 
+ /// <summary>
+ /// Called by name through SendMessage; Count starts at 0, so the first hit already kills.
+ /// </summary>
+ void Lying_Hit(){ 
+  		Count++;
+        if (Count >= 1)
+        {
+			
+			animation.Play("Daying_on_belt");
+			Obj.SendMessage("Invert",SendMessageOptions.DontRequireReceiver);
+			AudioSource.PlayClipAtPoint(DieSound, Camera.main.transform.position);
+			Instantiate(ParticalEffect,transform.position,Quaternion.identity);
+			// The 4 s delay leaves time for the death animation.
+			Destroy(gameObject,4);
+        }
+    }
+}

@@ -1,0 +1,42 @@
+using UnityEngine;
+
+public class R_L_Enemy : MonoBehaviour {
+	
+	int Count;	
+	public GameObject ParticalEffect;
+	
+	R_L_EnimMove Obj;
+	public AudioClip DieSound;
+	// Use this for initialization
+	void Start () {
+		Obj = GetComponent<R_L_EnimMove>();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+	
+	 
+ /// <summary>
+ /// Called by name through SendMessage; Count starts at 0, so the first hit kills.
+ /// </summary>
+ void R_L_Hit(){ 
+  		Count++;
+        print("hits: " + Count);
+        
+        if (Count >= 1)
+        {
+			
+			animation.Play("MRG_Die_knocked_backward");
+			Instantiate(ParticalEffect,transform.position,Quaternion.identity);
+			AudioSource.PlayClipAtPoint(DieSound, Camera.main.transform.position);
+        	Obj.SendMessage("Invert",SendMessageOptions.DontRequireReceiver);
+        	                // The 0.6 s delay keeps the body briefly for the knock-back animation.
+        	                Destroy(gameObject,.6f);
+            
+        }
+		
+	
+    }
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class clickToShowMarginAndThenAlign : MonoBehaviour {
+	
+	private AdmobVNTIS admobScript;
+	// Use this for initialization
+	void Start () {
+		admobScript = (AdmobVNTIS)GameObject.Find("AdmobVNTISObject").GetComponent("AdmobVNTIS");
+	}
+	
+	void OnMouseDown() {
+		// Margins are set first, so the bottom alignment rule is applied after them.
+		admobScript.setMargins(0.1f,0f);
+
+		AdmobVNTIS.Rules[] array = new AdmobVNTIS.Rules[1];
+		array[0] = AdmobVNTIS.Rules.ALIGN_PARENT_BOTTOM;
+		// The count passed matches the array length, one rule.
+		admobScript.setRules(array, 1);
+	}
+}
