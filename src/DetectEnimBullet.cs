@@ -43,9 +43,7 @@ public class DetectEnimBullet : MonoBehaviour {
 				} 
 
 
-				// Divides by 100, not 3000, so until the next Update the bar is thirty times
-				// fuller than the bar set each frame.
-				HealthBar.sliderValue = EnimBulletCount / 100;	
+				HealthBar.sliderValue = EnimBulletCount / 3000;	
 
 				print (EnimBulletCount+"");
 				//if the bullets hits our player
