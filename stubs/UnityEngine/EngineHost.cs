@@ -2,7 +2,6 @@
 // (the start program or a test) builds each scene's objects through SceneBuilder and runs frames
 // with Frame or Run; Reset clears all engine state between tests. Not the engine itself.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -41,7 +40,10 @@ namespace UnityEngine
             for (int i = (int)Math.Round(seconds / step); i > 0; i--) Frame(step);
         }
 
-        /// <summary>Advances one frame by the given real seconds.</summary>
+        /// <summary>
+        /// Advances one frame by the given real seconds: pending Starts, Updates, coroutines,
+        /// LateUpdates, contacts, rendering, due destroys and a pending scene load, in that order.
+        /// </summary>
         public static void Frame(float seconds)
         {
             frame++;
@@ -54,23 +56,16 @@ namespace UnityEngine
                 loads.Remove(op);
                 pendingLevel = op.level;
             }
-            var live = Behaviours(true);
-            foreach (var m in live.Where(m => !m.started).ToList())
+            var behaviours = Behaviours(true);
+            foreach (var m in behaviours.Where(m => !m.started).ToList())
                 if (Live(m, true)) { m.started = true; Call(m, "Start"); }
-            foreach (var m in live) if (m.started && Live(m, true)) Call(m, "Update");
+            foreach (var m in behaviours) if (m.started && Live(m, true)) Call(m, "Update");
             foreach (var m in Behaviours(false))
                 foreach (var co in m.coroutines.ToArray())
                     if (co.resumeFrame <= frame && co.resumeTime <= now && Live(m, false) && m.coroutines.Contains(co)) Step(m, co);
             foreach (var m in Behaviours(true)) if (m.started && Live(m, true)) Call(m, "LateUpdate");
             Contacts();
-            foreach (var cam in Components<Camera>().Where(c => c.enabled))
-            {
-                Camera.current = cam;
-                foreach (var g in objects.ToArray())
-                    if (g.activeInHierarchy && g.components.OfType<Renderer>().Any(r => r.enabled))
-                        Send(g, "OnWillRenderObject", null, false, SendMessageOptions.DontRequireReceiver);
-            }
-            Camera.current = null;
+            Render();
             var due = destroys.Where(d => d.at <= now).ToList();
             destroys.RemoveAll(d => d.at <= now);
             foreach (var d in due) DestroyNow(d.obj);
@@ -80,6 +75,19 @@ namespace UnityEngine
             Unload(false);
             Application.loadedLevel = level;
             SceneBuilder?.Invoke(level);
+        }
+
+        /// <summary>Each enabled camera in turn is Camera.current while the objects it would draw get OnWillRenderObject.</summary>
+        static void Render()
+        {
+            foreach (var camera in Components<Camera>().Where(c => c.enabled))
+            {
+                Camera.current = camera;
+                foreach (var g in objects.ToArray())
+                    if (g.activeInHierarchy && g.components.OfType<Renderer>().Any(r => r.enabled))
+                        Send(g, "OnWillRenderObject", null, false, SendMessageOptions.DontRequireReceiver);
+            }
+            Camera.current = null;
         }
 
         /// <summary>Clears every object, setting and record of the engine.</summary>
