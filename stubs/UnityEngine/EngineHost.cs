@@ -339,7 +339,6 @@ namespace UnityEngine
     {
         internal int level;
         public float progress { get; internal set; }
-        public bool isDone => progress >= 1;
     }
 
     public static class Application
@@ -421,7 +420,6 @@ namespace UnityEngine
         public readonly Collider collider;
         public Collision(Collider other) { collider = other; }
         public GameObject gameObject => collider.gameObject;
-        public Transform transform => collider.transform;
     }
 
     /// <summary>A sphere of the given radius around its object's position.</summary>

@@ -79,8 +79,6 @@ namespace UnityEngine
             EngineHost.objects.Add(this);
         }
 
-        public GameObject() : this("New Game Object") { }
-
         public Transform transform => (Transform)components[0];
         public GameObject gameObject => this;
         public bool activeSelf => active;
@@ -141,15 +139,12 @@ namespace UnityEngine
         public ParticleSystem particleSystem => GetComponent<ParticleSystem>();
         public GUIText guiText => GetComponent<GUIText>();
 
-        public Component GetComponent(Type type) => gameObject.GetComponent(type);
         public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
         public Component GetComponent(string type) => gameObject.GetComponent(type);
         public T[] GetComponentsInChildren<T>() where T : Component => gameObject.GetComponentsInChildren<T>();
 
         public void SendMessage(string methodName) => gameObject.SendMessage(methodName);
-        public void SendMessage(string methodName, object value) => gameObject.SendMessage(methodName, value);
         public void SendMessage(string methodName, SendMessageOptions options) => gameObject.SendMessage(methodName, options);
-        public void SendMessage(string methodName, object value, SendMessageOptions options) => gameObject.SendMessage(methodName, value, options);
 
         /// <summary>Called when this component comes alive in the scene, and when it leaves it.</summary>
         internal virtual void OnActivate() { }
