@@ -185,13 +185,13 @@ namespace UnityEngine
             }
             var map = new Dictionary<Object, Object>();
             var root = CopyTree(go, null, map);
+            root.active = false;
             root.name = go.name + "(Clone)";
             root.transform.localPosition = position ?? go.transform.position;
             root.transform.localRotation = rotation ?? go.transform.rotation;
             foreach (var pair in map)
                 if (pair.Key is Component from && !(from is Transform)) CopyFields(from, (Component)pair.Value, map);
-            foreach (var g in Tree(root))
-                if (g.activeInHierarchy) foreach (var c in g.components.ToArray()) c.OnActivate();
+            root.SetActive(go.active);
             return root;
         }
 
