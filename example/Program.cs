@@ -34,6 +34,7 @@ public static class Program
 				case "wait": EngineHost.Run(float.Parse(arg, CultureInfo.InvariantCulture)); break;
 				case "tap": case "press": case "release":
 					if (target == null) { Console.WriteLine("no active object " + arg); continue; }
+					target = Touched(target);
 					if (words[0] == "tap") target.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
 					else target.SendMessage("OnPress", words[0] == "press", SendMessageOptions.DontRequireReceiver);
 					EngineHost.Run(2 / 30f);
@@ -42,6 +43,21 @@ public static class Program
 			}
 			Show();
 		}
+	}
+
+	/// <summary>
+	/// A touch at the named object lands on the widget nearest the camera at its spot (smallest z):
+	/// a level's lock lies over its button and takes the tap.
+	/// </summary>
+	public static GameObject Touched(GameObject named)
+	{
+		GameObject touched = named;
+		foreach (UILabel widget in UnityEngine.Object.FindObjectsOfType<UILabel>())
+		{
+			Vector3 at = widget.transform.position;
+			if (at.x == named.transform.position.x && at.y == named.transform.position.y && at.z < touched.transform.position.z) touched = widget.gameObject;
+		}
+		return touched;
 	}
 
 	static void Show()
@@ -69,8 +85,8 @@ public static class Program
 			var select = Obj("LevelSelect").AddComponent<LevelSellect>();
 			for (int k = 1; k <= 15; k++)
 			{
-				Set(select, LevelButtons[k - 1], Label("Level" + k));
-				if (k > 1) Set(select, "Unlock" + k, Label("Unlock" + k, null, "locked"));
+				Set(select, LevelButtons[k - 1], Label("Level" + k, at: new Vector3(k, 0, 0)));
+				if (k > 1) Set(select, "Unlock" + k, Label("Unlock" + k, null, "locked", new Vector3(k, 0, -1)));
 			}
 			select.HomeBtn = Label("HomeBtn");
 		}
@@ -188,10 +204,11 @@ public static class Program
 		return go;
 	}
 
-	/// <summary>A tappable object whose label shows text, or its own name.</summary>
-	static GameObject Label(string name, GameObject parent = null, string text = null)
+	/// <summary>A tappable object at a spot whose label shows text, or its own name.</summary>
+	static GameObject Label(string name, GameObject parent = null, string text = null, Vector3 at = default)
 	{
 		var go = Obj(name, parent);
+		go.transform.position = at;
 		go.AddComponent<UILabel>().text = text ?? name;
 		return go;
 	}

@@ -46,6 +46,9 @@ public class BattleTests : GameTest
 		Assert.All(friends.FriendOn, f => Assert.False(f.activeSelf));
 		Run(0.2f);
 		for (int i = 0; i < 30; i++) Assert.Equal(i / 5 + 1 == friendGroup, friends.FriendOn[i].activeSelf);
+		LevelSellect.LevelClickLocation = 1;
+		Load(3);
+		Assert.Null(RenderSettings.skybox);
 	}
 
 	[Fact]

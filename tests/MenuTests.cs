@@ -55,16 +55,19 @@ public class MenuTests : GameTest
 		PlayerPrefs.SetInt("Level", saved);
 		Load(1);
 		for (int k = 2; k <= 15; k++) Assert.Equal(k > lastOpen, Find("Unlock" + k) != null);
-		Tap(Find("Level7"));
+		if (lastOpen < 15) Tap(Program.Touched(Find("Level" + (lastOpen + 1))));
 		Run(1 / 30f);
-		Assert.Equal(7, LevelSellect.LevelClickLocation);
+		Assert.Equal(1, Application.loadedLevel);
+		Tap(Program.Touched(Find("Level" + lastOpen)));
+		Run(1 / 30f);
+		Assert.Equal(lastOpen, LevelSellect.LevelClickLocation);
 		Assert.Equal(2, Application.loadedLevel);
 
 		Load(1);
 		Tap(Find("HomeBtn"));
 		Run(1 / 30f);
 		Assert.Equal(0, Application.loadedLevel);
-		Assert.Equal(7, LevelSellect.LevelClickLocation);
+		Assert.Equal(lastOpen, LevelSellect.LevelClickLocation);
 	}
 
 	[Fact]

@@ -80,6 +80,15 @@ public class PluginTests : GameTest
 		Tap(bagSlot.gameObject);
 		Assert.Same(axe, UIItemSlot.heldItem);
 		Assert.Null(storage.GetItem(0));
+		var head = Obj("Head", parent: hero).AddComponent<InvAttachmentPoint>();
+		head.slot = InvBaseItem.Slot.Head;
+		var headSlot = Obj("HeadSlot").AddComponent<UIEquipmentSlot>();
+		headSlot.equipment = equipment;
+		headSlot.slot = InvBaseItem.Slot.Head;
+		Tap(headSlot.gameObject);
+		Assert.Same(axe, UIItemSlot.heldItem);
+		Assert.Null(equipment.GetItem(InvBaseItem.Slot.Head));
+		Assert.Null(Find("AxeModel(Clone)"));
 		Tap(handSlot.gameObject);
 		Assert.Same(sword, UIItemSlot.heldItem);
 		Assert.Same(axe, equipment.GetItem(InvBaseItem.Slot.Weapon));

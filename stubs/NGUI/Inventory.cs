@@ -70,9 +70,10 @@ public class InvEquipment : MonoBehaviour
 		return mItems.TryGetValue(slot, out item) ? item : null;
 	}
 
-	/// <summary>Puts item in the slot and returns the one it held.</summary>
+	/// <summary>Puts item in the slot and returns the one it held; an item of another slot is handed back.</summary>
 	public InvGameItem Replace (InvBaseItem.Slot slot, InvGameItem item)
 	{
+		if (item != null && item.baseItem.slot != slot) return item;
 		InvGameItem old = GetItem(slot);
 		mItems[slot] = item;
 		foreach (InvAttachmentPoint point in GetComponentsInChildren<InvAttachmentPoint>())

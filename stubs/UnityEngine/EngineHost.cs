@@ -102,14 +102,15 @@ namespace UnityEngine
             Application.loadedLevel = 0;
             SceneBuilder = null;
             AudioListener.pause = false;
-            RenderSettings.skybox = null;
             Screen.width = 1280; Screen.height = 720;
             Input.mousePosition = Vector3.zero;
             Random.source = new System.Random(1);
         }
 
+        /// <summary>Removes the scene's objects and its settings (the sky).</summary>
         static void Unload(bool prefabsToo)
         {
+            RenderSettings.skybox = null;
             foreach (var g in objects.Where(g => g.transform.parentT is null && (prefabsToo || !g.prefab)).ToList()) DestroyNow(g);
             destroys.RemoveAll(d => Object.Dead(d.obj));
             loads.Clear();
