@@ -58,7 +58,7 @@ public class APC_Move : MonoBehaviour
             //after colliding
             if (Once == true)
             {
-                if (Time.time > NextFire + FireRate)
+                if (Time.time > NextFire)
                 {
                     NextFire = Time.time;
                     Instantiate(EnemyMissile, PosToFire.transform.position, PosToFire.transform.rotation);

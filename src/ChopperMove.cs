@@ -38,7 +38,7 @@ public class ChopperMove : MonoBehaviour {
 			{
 				// FireRate 0.1 lets at most one missile go every 0.1 seconds, and at most one per
 				// frame.
-				if(Time.time > NextFire + FireRate)
+				if(Time.time > NextFire)
 				{
 					NextFire = Time.time;
 					Instantiate(EnemyMissile, PosToFire.transform.position, PosToFire.transform.rotation);

@@ -44,7 +44,7 @@ public class E1Moevment : MonoBehaviour {
 			{
 				// FireRate 0.1 means at most one missile every 0.1 seconds, and never more than
 				// one per frame.
-				if(Time.time > NextFire + FireRate)
+				if(Time.time > NextFire)
 				{
 					NextFire = Time.time;
 					Instantiate(EnemyMissile, PosToFire.transform.position, PosToFire.transform.rotation);

@@ -55,8 +55,8 @@ public class Friend : MonoBehaviour {
 			
 			
 			
-			// NextFire ends at now plus FireRate, so with 0.1 shots come about every 0.2 s.
-			if(Once && Time.time > NextFire + FireRate )
+			// NextFire ends at now plus FireRate, so with 0.1 shots come about every 0.1 s.
+			if(Once && Time.time > NextFire )
 			{
 				NextFire = Time.time;
 				AudioSource.PlayClipAtPoint(ShootSound, Camera.main.transform.position);

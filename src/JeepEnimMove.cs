@@ -35,7 +35,7 @@ public class JeepEnimMove : MonoBehaviour {
 			}
 			if(Once == true)
 			{
-				if(Time.time > NextFire + FireRate)
+				if(Time.time > NextFire)
 				{
 					NextFire = Time.time;
 					Instantiate(EnemyMissile, PosToFire.transform.position, PosToFire.transform.rotation);

@@ -31,9 +31,9 @@ public class Lying_EnimMove : MonoBehaviour {
 	    transform.LookAt (TransPos);
 		}
    
-    // NextFire becomes fire time plus FireRate and the check adds FireRate again, so shots come
-    // every 2×FireRate: 0.1 gives one per 0.2 s.
-    if(Once == true && Time.time > NextFire + FireRate)
+    // NextFire becomes fire time plus FireRate, so shots come every FireRate: 0.1 gives one per
+    // 0.1 s.
+    if(Once == true && Time.time > NextFire)
     {
 		NextFire = Time.time;
         Instantiate (EnemyMissile,PosToFire.transform.position ,PosToFire.transform.rotation );

@@ -34,16 +34,15 @@ public class R_L_EnimMove : MonoBehaviour {
 	    transform.LookAt (TransPos);
 		}
    
-    // The shot interval is 2×FireRate, because NextFire becomes fire time plus FireRate and the
-    // check adds FireRate again.
-    if(Once == true && Time.time > NextFire + FireRate)
+    // The shot interval is FireRate, because NextFire becomes fire time plus FireRate.
+    if(Once == true && Time.time > NextFire)
     {
 		
 		NextFire = Time.time;
 		animation.Play("MRG_Fire_standing");
         Instantiate (EnemyMissile,PosToFire.transform.position ,PosToFire.transform.rotation );
 		// A new Wait starts on every shot, so the reload plays 2.8 s after each one, even after
-		// later shots.
+		// later shots, unless the enemy has died by then.
 		StartCoroutine(Wait(2.8f));
 		NextFire = NextFire + FireRate;
 		
@@ -59,7 +58,7 @@ public class R_L_EnimMove : MonoBehaviour {
 	{
 	 
 	yield return new WaitForSeconds(TimeToWait);
-	 animation.Play("MRG_Reload_standing");
+	 if(Stop == false) animation.Play("MRG_Reload_standing");
 	}
 	
 	

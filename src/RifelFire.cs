@@ -15,7 +15,7 @@ public class RifelFire : MonoBehaviour {
 
 	void Shoot()
 	{
-		if(Time.time > NextFire + FireRate)
+		if(Time.time > NextFire)
 		{
 			NextFire = Time.time;
 			AudioSource.PlayClipAtPoint(ShootSound, transform.position);

@@ -35,10 +35,9 @@ public class Soliders : MonoBehaviour {
 					transform.LookAt(TransPos);
 				}
 				if(Once==true){
-					// Fires when more than FireRate seconds have passed since NextFire. With
-					// FireRate 0.1, a shot at t=5.0 sets NextFire to 5.1, so the next shot comes
-					// after t=5.2.
-					if(Time.time > NextFire+FireRate)
+					// Fires once the time passes NextFire. With FireRate 0.1, a shot at t=5.0
+					// sets NextFire to 5.1, so the next shot comes after t=5.1.
+					if(Time.time > NextFire)
 					{
 						NextFire = Time.time;
 				// The fire animation starts once per freeze cycle; Still clears OneAnim so it
@@ -46,16 +45,16 @@ public class Soliders : MonoBehaviour {
 				if(OneAnim==false){Trigger();}
 					NextFire += FireRate;
 						Instantiate(EnemyMissile, PosToFire.transform.position, PosToFire.transform.rotation);
-					  // Returns early while a sound is still playing, so the shot goes out but the
+					  // Skips the sound while one is still playing, so the shot goes out but the
 					  // sound does not overlap.
-					  if (audio.isPlaying) return;
+					  if (!audio.isPlaying)
 					   audio.PlayOneShot(ShootSound, 1);
 					}
 				}
 		}
 				// These exact counts trigger death for every soldier running that frame, and any
 				// count of 3000 or more kills them all. Die can run on several frames while the
-				// count stays at one value.
+				// count stays at one value; only the first one acts.
 				if(DetectEnimBullet.EnimBulletCount==200||
 				   DetectEnimBullet.EnimBulletCount==400||
 				   DetectEnimBullet.EnimBulletCount==600||
@@ -85,6 +84,7 @@ public class Soliders : MonoBehaviour {
 	}
 	
 	 void Die (){ 
+		if(StopWhenHit==true) return;
 		StopWhenHit=true;
 		// Setting Once stops the march, and StopWhenHit stops firing during the 3-second death
 		// animation.

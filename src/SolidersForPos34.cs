@@ -37,12 +37,12 @@ public class SolidersForPos34 : MonoBehaviour
                 transform.LookAt(TransPos);
 
             }
-            if (Once)
+            if (Once && !StopWhenHit)
             {
 
                 // NextFire is set to the current time, then FireRate is added, so the next shot
-                // needs more than 2×FireRate to pass. With 0.1, shots come about 0.2 s apart.
-                if (Time.time > NextFire + FireRate)
+                // needs more than FireRate to pass. With 0.1, shots come about 0.1 s apart.
+                if (Time.time > NextFire)
                 {
 
 

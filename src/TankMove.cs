@@ -38,9 +38,9 @@ public class TankMove : MonoBehaviour {
 	    transform.LookAt (TransPos);
 		}
    
-    // The interval is 2×FireRate: with 0.1 that is one missile per 0.2 s, and FireAnim restarts on
+    // The interval is FireRate: with 0.1 that is one missile per 0.1 s, and FireAnim restarts on
     // each shot.
-    if(Once == true && Time.time > NextFire + FireRate)
+    if(Once == true && Time.time > NextFire)
     {
 		NextFire = Time.time;
         Instantiate (EnemyMissile,PosToFire.transform.position ,PosToFire.transform.rotation );

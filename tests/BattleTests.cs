@@ -180,17 +180,19 @@ public class BattleTests : GameTest
 		enemy.AddComponent<Enemy>().ParticalEffect = EngineHost.Prefab("Blood");
 
 		button.SendMessage("OnPress", true);
-		Run(0.5f);
-		Assert.Equal(0, Sounds("Rifle"));
-		Run(0.1f);
+		Run(1 / 30f);
 		Assert.Equal(1, Sounds("Rifle"));
 		Assert.True(enemy.GetComponent<Animation>().IsPlaying("Daying_squat"));
+		Run(0.5f);
+		Assert.Equal(1, Sounds("Rifle"));
+		Run(0.1f);
+		Assert.Equal(2, Sounds("Rifle"));
 		Run(2.4f);
-		Assert.Equal(3, Sounds("Rifle"));
+		Assert.Equal(6, Sounds("Rifle"));
 		Assert.True(enemy == null);
 		button.SendMessage("OnPress", false);
 		Run(2f);
-		Assert.Equal(3, Sounds("Rifle"));
+		Assert.Equal(6, Sounds("Rifle"));
 	}
 
 	class HitLog : MonoBehaviour

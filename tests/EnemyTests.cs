@@ -6,7 +6,7 @@ public class EnemyTests : GameTest
 {
 	/// <summary>
 	/// A soldier of that kind runs 10 units to its post, then fires at its rate: at FireRate 0.51 a
-	/// shot comes at the first frame past 1.02 s after the one before, so three in the first 3 s.
+	/// shot comes at the first frame past 0.51 s after the one before, so six in the first 3 s.
 	/// </summary>
 	static Component Infantry(Type mover, Type dying, string tag, string post, string run, string fire)
 	{
@@ -19,7 +19,7 @@ public class EnemyTests : GameTest
 		Assert.InRange(move.transform.position.z, 10.8f, 11f);
 		Assert.True(move.animation.IsPlaying(fire));
 		Run(3f);
-		Assert.Equal(3, Spawned("Missile"));
+		Assert.Equal(6, Spawned("Missile"));
 		Assert.InRange(move.transform.position.z, 10.8f, 11f);
 		return move;
 	}
@@ -28,7 +28,7 @@ public class EnemyTests : GameTest
 	public void SoldierEnemy()
 	{
 		var move = Infantry(typeof(E1Moevment), typeof(Enemy), "NormalEnemy", "Position", "Run", "Fire_squat");
-		Assert.Equal(3, Sounds("Pistol1"));
+		Assert.Equal(6, Sounds("Pistol1"));
 		Dies(move.gameObject, () => { Body("FriendBullet", "FriendBullet", 0, 11); Run(1 / 30f); }, 1, move.animation, "Daying_squat", 1.2f);
 	}
 
@@ -196,14 +196,15 @@ public class EnemyTests : GameTest
 		spawn.transform.position = new Vector3(-5, 0, 0);
 		var friend = Unit(typeof(Friend), "Friend", Body("Friend_Position1", "Friend_Pos", 0, 5), 0, 0);
 		var solider = Unit(typeof(Soliders), "Untagged", Body("Post", "Friend_Pos", 5, 5), 5, 0);
-		var pos34 = Unit(typeof(SolidersForPos34), "Untagged", Body("Post34", "Friend_Pos", 10, 5), 10, 0);
+		var pos34 = (SolidersForPos34)Unit(typeof(SolidersForPos34), "Untagged", Body("Post34", "Friend_Pos", 10, 5), 10, 0);
+		pos34.DieSound = new AudioClip("MG die");
 		Run(2f);
 		Assert.True(friend.animation.IsPlaying("MG_TwoHands_shooting_squat"));
 		Assert.True(solider.animation.IsPlaying("Fire_squat"));
 		Assert.True(pos34.animation.IsPlaying("MG_OneHand_shooting_staying"));
 		Assert.All(new[] { friend, solider, pos34 }, unit => Assert.InRange(unit.transform.position.z, 4, 4.2f));
-		Assert.Equal(2, Sounds("M 16 Gun Firing Brust Sound"));
-		Assert.Equal(6, Spawned("Missile"));
+		Assert.Equal(3, Sounds("M 16 Gun Firing Brust Sound"));
+		Assert.Equal(9, Spawned("Missile"));
 
 		SolidersActive.StillAll = true;
 		Run(0.5f);
@@ -223,8 +224,11 @@ public class EnemyTests : GameTest
 		Run(1 / 30f);
 		Assert.True(friend.animation.IsPlaying("MG_Die_on_belt"));
 		Assert.Equal(spawn.transform.position, Find("Friend(Clone)").transform.position);
+		int shots = Spawned("Missile");
 		Run(2.9f);
 		Assert.True(friend != null && solider != null && pos34 != null);
+		Assert.Equal(shots, Spawned("Missile"));
+		Assert.Equal("MG die", pos34.audio.clip.name);
 		Run(0.2f);
 		Assert.True(friend == null && solider == null && pos34 == null);
 
