@@ -191,7 +191,7 @@ public static class Program
 		}
 	}
 
-	static void Set(object script, string field, object value)
+	public static void Set(object script, string field, object value)
 	{
 		script.GetType().GetField(field).SetValue(script, value);
 	}

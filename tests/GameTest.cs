@@ -97,7 +97,7 @@ public abstract class GameTest : IDisposable
 	protected static void Tap(GameObject go) => go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
 	protected static GameObject Find(string name) => GameObject.Find(name);
 	protected static T One<T>() where T : Component => UnityEngine.Object.FindObjectsOfType<T>().Single();
-	protected static void Set(object script, string field, object value) => script.GetType().GetField(field).SetValue(script, value);
+	protected static void Set(object script, string field, object value) => Program.Set(script, field, value);
 	protected static int Sounds(string clip) => EngineHost.Sounds.Count(s => s == clip);
 	protected static int Spawned(string prefab) => UnityEngine.Object.FindObjectsOfType<Transform>().Count(t => t.name == prefab + "(Clone)");
 
