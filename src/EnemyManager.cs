@@ -60,13 +60,13 @@ public class EnemyManager : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Waits Sec seconds, then runs the step chosen by abc: 1 to 3 start waves, 4 shows the
+	/// Waits Sec seconds, then runs the given step: 1 to 3 start waves, 4 shows the
 	/// level-up panel.
 	/// </summary>
-	IEnumerator Wait (float Sec,int abc) 
+	IEnumerator Wait (float Sec,int step) 
 	{
 		yield return new WaitForSeconds(Sec);
-		switch (abc) {
+		switch (step) {
 			//1
 			case 1:
 				if(FirstToCall == false)

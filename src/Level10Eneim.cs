@@ -60,12 +60,13 @@ public class Level10Eneim : MonoBehaviour {
     }
 
     /// <summary>
-    /// After Sec seconds it runs step abc: 1 to 3 spawn the waves, 4 opens the level-up panel.
+    /// After Sec seconds it runs the given step: 1 to 3 spawn the waves, 4 opens the level-up
+    /// panel.
     /// </summary>
-    IEnumerator Wait(float Sec, int abc)
+    IEnumerator Wait(float Sec, int step)
     {
         yield return new WaitForSeconds(Sec);
-        switch (abc)
+        switch (step)
         {
             //1
             case 1:

@@ -79,13 +79,13 @@ public class Level11Enim : MonoBehaviour {
 
 
 	/// <summary>
-	/// abc picks the step: 1 spawns wave 1, 2 and 3 announce and then spawn the next wave, and 4
+	/// Steps: 1 spawns wave 1, 2 and 3 announce and then spawn the next wave, and 4
 	/// opens the level-complete panel. Any other value does nothing after the delay.
 	/// </summary>
-	IEnumerator Wait ( float Sec , int abc )
+	IEnumerator Wait ( float Sec , int step )
 	{
 		yield return new WaitForSeconds ( Sec );
-		switch ( abc )
+		switch ( step )
 		{
 			case 1:
 				if ( !FirstToCall )

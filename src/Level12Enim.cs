@@ -81,14 +81,14 @@ public class Level12Enim : MonoBehaviour {
 	
 	
 	/// <summary>
-	/// abc picks the step: 1 spawns wave 1, 2 and 3 announce and then spawn the next wave, and 4
+	/// Steps: 1 spawns wave 1, 2 and 3 announce and then spawn the next wave, and 4
 	/// opens the level-complete panel. Sec delays only the start of the step. Steps 2 and 3 wait
 	/// another 6 seconds inside.
 	/// </summary>
-	IEnumerator Wait ( float Sec , int abc )
+	IEnumerator Wait ( float Sec , int step )
 	{
 		yield return new WaitForSeconds ( Sec );
-		switch ( abc )
+		switch ( step )
 		{
 		case 1:
 			// This guard only matters if step 1 is started more than once.

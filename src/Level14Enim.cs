@@ -76,13 +76,13 @@ public class Level14Enim : MonoBehaviour {
 	
 	
 	/// <summary>
-	/// abc picks the step: 1 spawns wave 1, 2 and 3 announce and then spawn the next wave, and 4
+	/// Steps: 1 spawns wave 1, 2 and 3 announce and then spawn the next wave, and 4
 	/// opens the level-complete panel.
 	/// </summary>
-	IEnumerator Wait ( float Sec , int abc )
+	IEnumerator Wait ( float Sec , int step )
 	{
 		yield return new WaitForSeconds ( Sec );
-		switch ( abc )
+		switch ( step )
 		{
 		case 1:
 			if ( !FirstToCall )

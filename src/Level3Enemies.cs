@@ -78,18 +78,18 @@ public class Level3Enemies : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Delays by Sec, then runs one step. With abc 1 it activates the first group. With 2 and 3 it
+	/// Delays by Sec, then runs one step. With step 1 it activates the first group. With 2 and 3 it
 	/// announces the wave, waits another 6 seconds, then activates it. With 4 it opens the
 	/// level-complete panel. From clearing to the next spawn takes 7 + 6 = 13 seconds.
 	/// </summary>
-	IEnumerator Wait(float Sec,int abc)
+	IEnumerator Wait(float Sec,int step)
 	{
 		yield return new WaitForSeconds(Sec);
 		
-		switch (abc)
+		switch (step)
 		{
 		case 1:
-			// The flag is set inside FirstGroup, so a second call with abc 1 activates nothing.
+			// The flag is set inside FirstGroup, so a second call with step 1 activates nothing.
 			if(!FirstToCall)
 			{
 				FirstGroup();

@@ -81,18 +81,18 @@ public class Level4Enim : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// With abc 1 it activates points 0-2 after 5 seconds. With 2 and 3 it announces the wave,
+	/// With step 1 it activates points 0-2 after 5 seconds. With 2 and 3 it announces the wave,
 	/// waits 6 more seconds and spawns it, for 13 seconds after clearing in total. With 4 it opens
 	/// the level-complete panel after 7 seconds.
 	/// </summary>
-	IEnumerator Wait(float Sec,int abc)
+	IEnumerator Wait(float Sec,int step)
 	{
 		yield return new WaitForSeconds(Sec);
 		
-		switch (abc)
+		switch (step)
 		{
 		case 1:
-			// FirstGroup sets FirstToCall, so only the first call with abc 1 activates anything.
+			// FirstGroup sets FirstToCall, so only the first call with step 1 activates anything.
 			if(!FirstToCall)
 			{
 				FirstGroup();

@@ -111,11 +111,11 @@ public class Level5Enim : MonoBehaviour
 	/// Timing per wave: wave 1's first half comes at 5 seconds and its second half at 13. Later
 	/// waves come 13 seconds after clearing, with the second half 8 seconds after that.
 	/// </summary>
-	IEnumerator Wait(float Sec,int abc)
+	IEnumerator Wait(float Sec,int step)
 	{
 		yield return new WaitForSeconds(Sec);
 		
-		switch (abc)
+		switch (step)
 		{
 		case 1:
 			// FirstGroup sets the flag, so wave 1 can only be activated once.

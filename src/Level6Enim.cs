@@ -96,17 +96,17 @@ public class Level6Enim : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// After Sec seconds, abc selects the step. Step 1 spawns wave 1. Steps 2 and 3 announce, wait
+	/// After Sec seconds, it runs the given step. Step 1 spawns wave 1. Steps 2 and 3 announce, wait
 	/// 6 seconds, unpause allied units and spawn. Step 4 opens the level-complete panel.
 	/// </summary>
-	IEnumerator Wait(float Sec,int abc)
+	IEnumerator Wait(float Sec,int step)
 	{
 		yield return new WaitForSeconds(Sec);
 		
-		switch (abc)
+		switch (step)
 		{
 		case 1:
-			// FirstToCall is set in FirstGroup, so repeated calls with abc 1 do nothing.
+			// FirstToCall is set in FirstGroup, so repeated calls with step 1 do nothing.
 			if(!FirstToCall)
 			{
 				FirstGroup();

@@ -77,13 +77,13 @@ public class Level7Enim : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Sec is the delay before acting. abc picks the step: 1 = first group, 2 and 3 = announce the
+	/// Sec is the delay before acting. Steps: 1 = first group, 2 and 3 = announce the
 	/// next wave, wait 6 seconds, release the soldiers and spawn it, 4 = open the level-complete
 	/// panel.
 	/// </summary>
-	IEnumerator Wait(float Sec,int abc){
+	IEnumerator Wait(float Sec,int step){
 		yield return new WaitForSeconds(Sec);
-		switch(abc){
+		switch(step){
 		case 1:
 			// FirstToCall keeps the first group from being activated twice.
 			if(!FirstToCall){FirstGroup();}

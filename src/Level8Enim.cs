@@ -65,9 +65,9 @@ public class Level8Enim : MonoBehaviour {
 	/// The step codes match Level7Enim: 1 = first group, 2 and 3 = announce, wait 6 seconds, then
 	/// spawn, 4 = level-complete panel.
 	/// </summary>
-	IEnumerator Wait(float Sec,int abc){
+	IEnumerator Wait(float Sec,int step){
 		yield return new WaitForSeconds(Sec);
-		switch(abc){
+		switch(step){
 		case 1:
 			if(!FirstToCall){FirstGroup();}
 			break;

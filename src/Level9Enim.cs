@@ -65,9 +65,9 @@ public class Level9Enim : MonoBehaviour {
 	/// Step codes: 1 = first group after the delay, 2 and 3 = announce, wait 6 seconds, release the
 	/// soldiers and spawn, 4 = level-complete panel.
 	/// </summary>
-	IEnumerator Wait(float Sec,int abc){
+	IEnumerator Wait(float Sec,int step){
 		yield return new WaitForSeconds(Sec);
-		switch(abc){
+		switch(step){
 		case 1:
 			if(!FirstToCall){FirstGroup();}
 			break;

@@ -32,9 +32,9 @@ public class OnFriends : MonoBehaviour {
 	/// Group n turns on FriendOn[5n-5] through FriendOn[5n-1], so level 11 (group 6) needs at least
 	/// 30 entries. Example: group 2 turns on slots 5 to 9.
 	/// </summary>
-	IEnumerator Wait(float sec,int abc){
+	IEnumerator Wait(float sec,int group){
 		yield return new WaitForSeconds(sec);
-		switch(abc){
+		switch(group){
 		case 1:
 			FriendOn[0].SetActive(true);
 			FriendOn[1].SetActive(true);

@@ -136,62 +136,62 @@ public class SolidersActive : MonoBehaviour
     }
 
     /// <summary>
-    /// After sec seconds, turns on the pair for wave abc. Waves 1 to 10 turn on indices abc-1 and
-    /// abc+9, so wave 4 gives 3 and 13. Waves 11 to 20 turn on abc+9 and abc+19, so wave 11 gives
-    /// 20 and 30. Any other abc does nothing.
+    /// After sec seconds, turns on the pair for the given wave. Waves 1 to 10 turn on indices
+    /// wave-1 and wave+9, so wave 4 gives 3 and 13. Waves 11 to 20 turn on wave+9 and wave+19, so
+    /// wave 11 gives 20 and 30. Any other wave does nothing.
     /// </summary>
-    IEnumerator Wait(float sec, int abc)
+    IEnumerator Wait(float sec, int wave)
     {
         yield return new WaitForSeconds(sec);
 
 
-        if (abc == 1)
+        if (wave == 1)
         {
             Soliders1[0].SetActive(true);
             Soliders1[10].SetActive(true);
 
         }
-        if (abc == 2)
+        if (wave == 2)
         {
             Soliders1[1].SetActive(true);
             Soliders1[11].SetActive(true);
         }
-        if (abc == 3)
+        if (wave == 3)
         {
             Soliders1[2].SetActive(true);
             Soliders1[12].SetActive(true);
         }
-        if (abc == 4)
+        if (wave == 4)
         {
             Soliders1[3].SetActive(true);
             Soliders1[13].SetActive(true);
         }
-        if (abc == 5)
+        if (wave == 5)
         {
             Soliders1[4].SetActive(true);
             Soliders1[14].SetActive(true);
         }
-        if (abc == 6)
+        if (wave == 6)
         {
             Soliders1[5].SetActive(true);
             Soliders1[15].SetActive(true);
         }
-        if (abc == 7)
+        if (wave == 7)
         {
             Soliders1[6].SetActive(true);
             Soliders1[16].SetActive(true);
         }
-        if (abc == 8)
+        if (wave == 8)
         {
             Soliders1[7].SetActive(true);
             Soliders1[17].SetActive(true);
         }
-        if (abc == 9)
+        if (wave == 9)
         {
             Soliders1[8].SetActive(true);
             Soliders1[18].SetActive(true);
         }
-        if (abc == 10)
+        if (wave == 10)
         {
             Soliders1[9].SetActive(true);
             Soliders1[19].SetActive(true);
@@ -199,53 +199,53 @@ public class SolidersActive : MonoBehaviour
 
 
 
-        if (abc == 11)
+        if (wave == 11)
         {
             Soliders1[20].SetActive(true);
             Soliders1[30].SetActive(true);
 
         }
-        if (abc == 12)
+        if (wave == 12)
         {
             Soliders1[21].SetActive(true);
             Soliders1[31].SetActive(true);
         }
-        if (abc == 13)
+        if (wave == 13)
         {
             Soliders1[22].SetActive(true);
             Soliders1[32].SetActive(true);
         }
-        if (abc == 14)
+        if (wave == 14)
         {
             Soliders1[23].SetActive(true);
             Soliders1[33].SetActive(true);
         }
-        if (abc == 15)
+        if (wave == 15)
         {
             Soliders1[24].SetActive(true);
             Soliders1[34].SetActive(true);
         }
-        if (abc == 16)
+        if (wave == 16)
         {
             Soliders1[25].SetActive(true);
             Soliders1[35].SetActive(true);
         }
-        if (abc == 17)
+        if (wave == 17)
         {
             Soliders1[26].SetActive(true);
             Soliders1[36].SetActive(true);
         }
-        if (abc == 18)
+        if (wave == 18)
         {
             Soliders1[27].SetActive(true);
             Soliders1[37].SetActive(true);
         }
-        if (abc == 19)
+        if (wave == 19)
         {
             Soliders1[28].SetActive(true);
             Soliders1[38].SetActive(true);
         }
-        if (abc == 20)
+        if (wave == 20)
         {
             Soliders1[29].SetActive(true);
             Soliders1[39].SetActive(true);

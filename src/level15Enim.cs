@@ -86,19 +86,19 @@ public class level15Enim : MonoBehaviour {
 }
 	
 	/// <summary>
-	/// abc picks the step: 1 spawns wave 1, 2 and 3 announce and spawn the next wave, 4 opens the
+	/// Steps: 1 spawns wave 1, 2 and 3 announce and spawn the next wave, 4 opens the
 	/// level-up panel. Waves 2 and 3 appear after 7 + 6 = 13 seconds.
 	/// </summary>
-	IEnumerator Wait(float Sec, int abc) {
+	IEnumerator Wait(float Sec, int step) {
 		yield return new WaitForSeconds(Sec);
-		if(abc==1){
+		if(step==1){
 			// FirstToCall stops wave 1 from being activated twice.
 			if(FirstToCall==false){
 				FirstGroup();
 			}
 		}
 		
-		if(abc==2){
+		if(step==2){
 			ShowWaveText.SendMessage ("DrawTextCenterScreen", "Enemy Wave 2 Coming", SendMessageOptions.DontRequireReceiver);
 			Wave_Number.text = "2";
 			// The "Coming" message stays on screen for 6 seconds before the soldiers are unfrozen
@@ -108,7 +108,7 @@ public class level15Enim : MonoBehaviour {
 			SecondGroup();
 		}
 		
-		if(abc==3){
+		if(step==3){
 			ShowWaveText.SendMessage ("DrawTextCenterScreen", "Enemy Wave 3 Coming", SendMessageOptions.DontRequireReceiver);
 			Wave_Number.text = "3";
 			yield return new WaitForSeconds(6f);
@@ -116,7 +116,7 @@ public class level15Enim : MonoBehaviour {
 			ThirdGroup();
 		}
 		
-		if(abc==4){
+		if(step==4){
 			this.NextLevel.GetComponent<LevelUp>().LevelUpPanel();
 		}
 	}
