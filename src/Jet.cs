@@ -13,15 +13,15 @@ public class Jet : MonoBehaviour {
 	public Transform TransPos3;
 	
 	public float Speed;
-	private int Abcd;
+	private int PosIndex;
 	// Use this for initialization
 	void Start () {
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		// Abcd is the current target, 0 to 3, advanced by the collision markers.
-		switch(Abcd)
+		// PosIndex is the current target, 0 to 3, advanced by the collision markers.
+		switch(PosIndex)
 		{
 		case 0:
 			transform.position = Vector3.MoveTowards(transform.position, Pos.transform.position,Time.deltaTime * Speed);
@@ -50,22 +50,22 @@ public class Jet : MonoBehaviour {
 	{
 		if(hit.collider.name == "JetPos_1")
 		{
-			Abcd = 1;
+			PosIndex = 1;
 		}
 		
 		if(hit.collider.name == "JetPos_2")
 		{
-			Abcd = 2;
+			PosIndex = 2;
 		}
 		
 		if(hit.collider.name == "JetPos_3")
 		{
-			Abcd = 3;
+			PosIndex = 3;
 		}
 		
 		if(hit.collider.name == "JetPos_4")
 		{
-			Abcd = 0;
+			PosIndex = 0;
 		}
 	}
 }

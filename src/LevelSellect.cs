@@ -38,7 +38,7 @@ public class LevelSellect : MonoBehaviour {
 
 	public GameObject HomeBtn;
 
-	int Val;
+	int PlayerPrefValue;
 	/// <summary>
 	/// Static so the picked level survives the scene change. LevelUp reads it in Start in the play
 	/// scene. It stays 1 until a level button is clicked.
@@ -68,13 +68,13 @@ public class LevelSellect : MonoBehaviour {
 		UIEventListener.Get (HomeBtn).onClick+=MyOnClick;
 		// PlayerPrefs.GetInt returns 0 when the key has never been saved. A value of 0 or 1 falls
 		// to default, so only level 1 stays open on a fresh install.
-		Val = PlayerPrefs.GetInt ("Level");
-		print (""+Val);
+		PlayerPrefValue = PlayerPrefs.GetInt ("Level");
+		print (""+PlayerPrefValue);
 
-		// Case N hides Unlock2 through UnlockN. For example, Val 4 hides Unlock2, Unlock3 and
-		// Unlock4. Values above 15 also reach default, leaving every lock shown. A new level needs
-		// a case that repeats all earlier lines.
-		switch (Val) {
+		// Case N hides Unlock2 through UnlockN. For example, PlayerPrefValue 4 hides Unlock2,
+		// Unlock3 and Unlock4. Values above 15 also reach default, leaving every lock shown. A new
+		// level needs a case that repeats all earlier lines.
+		switch (PlayerPrefValue) {
 					case 2: 
 						 Unlock2.SetActive(false);
 						 break;

@@ -4,11 +4,11 @@ public class Lying_Enim : MonoBehaviour {
 	int Count;	
 	public GameObject ParticalEffect;
 	
-	Lying_EnimMove Obj;
+	Lying_EnimMove Stop;
 	public AudioClip DieSound;
 	// Use this for initialization
 	void Start () {
-		Obj = GetComponent<Lying_EnimMove>();
+		Stop = GetComponent<Lying_EnimMove>();
 	}
 	
 	// Update is called once per frame
@@ -26,7 +26,7 @@ public class Lying_Enim : MonoBehaviour {
         {
 			
 			animation.Play("Daying_on_belt");
-			Obj.SendMessage("Invert",SendMessageOptions.DontRequireReceiver);
+			Stop.SendMessage("Invert",SendMessageOptions.DontRequireReceiver);
 			AudioSource.PlayClipAtPoint(DieSound, Camera.main.transform.position);
 			Instantiate(ParticalEffect,transform.position,Quaternion.identity);
 			// The 4 s delay leaves time for the death animation.

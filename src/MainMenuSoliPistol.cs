@@ -9,7 +9,7 @@ public class MainMenuSoliPistol : MonoBehaviour {
 	public Transform TransPos1;
 	
 	public float Speed;
-	private int Abcd;
+	private int PosIndex;
 	// Use this for initialization
 	void Start () {
 	}
@@ -17,7 +17,7 @@ public class MainMenuSoliPistol : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Patrols two points: P48Pos_1 sends it to Pos1, P48Pos_2 back to Pos.
-		switch(Abcd)
+		switch(PosIndex)
 		{
 		case 0:
 			transform.position = Vector3.MoveTowards(transform.position, Pos.transform.position,Time.deltaTime * Speed);
@@ -37,12 +37,12 @@ public class MainMenuSoliPistol : MonoBehaviour {
 		
 		if(hit.collider.name == "P48Pos_1")
 		{
-			Abcd = 1;
+			PosIndex = 1;
 		}
 		
 		if(hit.collider.name == "P48Pos_2")
 		{
-			Abcd = 0;
+			PosIndex = 0;
 		}
 		
 	}

@@ -3,28 +3,28 @@ using System.Collections;
 
 public class OnFriends : MonoBehaviour {
 
-	int Val;
+	int LevelNumber;
 	public GameObject[]FriendOn;
 	// Use this for initialization
 	void Start () {
 		// Only levels 4, 6, 8, 12, 15 and 11 start a timer; any other level spawns nothing.
-		Val=LevelSellect.LevelClickLocation ;
-		if(Val ==4){
+		LevelNumber=LevelSellect.LevelClickLocation ;
+		if(LevelNumber ==4){
 			StartCoroutine(Wait(10f,1));
 		}
-		if(Val ==6){
+		if(LevelNumber ==6){
 			StartCoroutine(Wait(10f,2));
 		}
-		if(Val ==8){
+		if(LevelNumber ==8){
 			StartCoroutine(Wait(10f,3));
 		}
-		if(Val ==12){
+		if(LevelNumber ==12){
 			StartCoroutine(Wait(10f,4));
 		}
-		if(Val ==15){
+		if(LevelNumber ==15){
 			StartCoroutine(Wait(10f,5));
 		}
-		if(Val ==11){
+		if(LevelNumber ==11){
 			StartCoroutine(Wait(10f,6));
 		}
 	}

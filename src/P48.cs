@@ -12,7 +12,7 @@ public class P48 : MonoBehaviour {
 	public Transform TransPos2;
 	public Transform TransPos3;
 	public float Speed;
-	int Abcd;
+	int PosIndex;
 	// Use this for initialization
 	void Start () {
 	
@@ -20,8 +20,8 @@ public class P48 : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Abcd selects the current target waypoint and starts at 0, heading to Pos.
-		switch(Abcd){
+		// PosIndex selects the current target waypoint and starts at 0, heading to Pos.
+		switch(PosIndex){
 		case 0:
 			// MoveTowards never overshoots the target; Speed is in units per second.
 			transform.position = Vector3.MoveTowards(transform.position ,Pos.transform.position,Time.deltaTime*Speed);
@@ -50,18 +50,18 @@ public class P48 : MonoBehaviour {
 		
 		print(string.Empty+hit.collider.name);
 		if(hit.collider.name =="P48Pos_1"){
-			Abcd =1;
+			PosIndex =1;
 		}
 		
 		if(hit.collider.name =="P48Pos_2"){
-			Abcd =2;
+			PosIndex =2;
 			
 		}
 		if(hit.collider.name =="P48Pos_3"){
-			Abcd =3;
+			PosIndex =3;
 		}
 		if(hit.collider.name =="P48Pos_4"){
-			Abcd =0;
+			PosIndex =0;
 		}
 	}
 	

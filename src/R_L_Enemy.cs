@@ -5,11 +5,11 @@ public class R_L_Enemy : MonoBehaviour {
 	int Count;	
 	public GameObject ParticalEffect;
 	
-	R_L_EnimMove Obj;
+	R_L_EnimMove Stop;
 	public AudioClip DieSound;
 	// Use this for initialization
 	void Start () {
-		Obj = GetComponent<R_L_EnimMove>();
+		Stop = GetComponent<R_L_EnimMove>();
 	}
 	
 	// Update is called once per frame
@@ -31,7 +31,7 @@ public class R_L_Enemy : MonoBehaviour {
 			animation.Play("MRG_Die_knocked_backward");
 			Instantiate(ParticalEffect,transform.position,Quaternion.identity);
 			AudioSource.PlayClipAtPoint(DieSound, Camera.main.transform.position);
-        	Obj.SendMessage("Invert",SendMessageOptions.DontRequireReceiver);
+        	Stop.SendMessage("Invert",SendMessageOptions.DontRequireReceiver);
         	                // The 0.6 s delay keeps the body briefly for the knock-back animation.
         	                Destroy(gameObject,.6f);
             
