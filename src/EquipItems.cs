@@ -16,7 +16,7 @@ public class EquipItems : MonoBehaviour
 			InvEquipment equipment = GetComponent<InvEquipment>();
 			if (equipment == null) equipment = gameObject.AddComponent<InvEquipment>();
 
-			int len = 12;
+			int maxQuality = 12;
 
 			for (int i = 0, imax = itemIDs.Length; i < imax; ++i)
 			{
@@ -27,7 +27,7 @@ public class EquipItems : MonoBehaviour
 				{
 					InvGameItem res = new InvGameItem(id, bi);
 					// Integer Random.Range excludes the upper bound, so quality is 0 to 11.
-					res.quality = (InvGameItem.Quality)Random.Range(0, len);
+					res.quality = (InvGameItem.Quality)Random.Range(0, maxQuality);
 					res.itemLevel = NGUITools.RandomRange(bi.minItemLevel, bi.maxItemLevel);
 					equipment.Equip(res);
 				}

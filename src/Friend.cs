@@ -86,7 +86,7 @@ public class Friend : MonoBehaviour {
 			// Spawns one replacement at SoliderSpawn; this Friend is destroyed 3 s later.
 			if(!OneSound){
 				OneSound = true;
-				GameObject t = Instantiate(Resources.Load("Friend"), NewSoliPos.transform.position, Quaternion.identity ) as GameObject;
+				Instantiate(Resources.Load("Friend"), NewSoliPos.transform.position, Quaternion.identity );
 			}	
 		}
 	}

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using UnityEngine;
 
 /// <summary>
 /// Runs one level's three waves from the SpawnPoints array. Each wave owns a fixed index range:

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using UnityEngine;
 
 /// <summary>
 /// Same wave flow as the other levels. Here wave 1 is points 0-2, wave 2 is 3-9 and wave 3 is

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using UnityEngine;
 
 /// <summary>
 /// Each wave here spawns in two halves 8 seconds apart. Wave 1 is 0-7 then 8-14, wave 2 is 15-22

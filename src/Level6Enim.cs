@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using UnityEngine;
 
 /// <summary>
 /// Three waves over a single array: wave 1 is points 0-9, wave 2 is 10-22 and wave 3 is 23-35. It

@@ -48,7 +48,7 @@ public class P48 : MonoBehaviour {
 	/// </summary>
 	void OnCollisionEnter(Collision hit){
 		
-		print(string.Empty+hit.collider.name);
+		print(""+hit.collider.name);
 		if(hit.collider.name =="P48Pos_1"){
 			PosIndex =1;
 		}

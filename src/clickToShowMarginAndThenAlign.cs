@@ -12,9 +12,9 @@ public class clickToShowMarginAndThenAlign : MonoBehaviour {
 		// Margins are set first, so the bottom alignment rule is applied after them.
 		admobScript.setMargins(0.1f,0f);
 
-		AdmobVNTIS.Rules[] array = new AdmobVNTIS.Rules[1];
-		array[0] = AdmobVNTIS.Rules.ALIGN_PARENT_BOTTOM;
+		AdmobVNTIS.Rules[] rules = new AdmobVNTIS.Rules[1];
+		rules[0] = AdmobVNTIS.Rules.ALIGN_PARENT_BOTTOM;
 		// The count passed matches the array length, one rule.
-		admobScript.setRules(array, 1);
+		admobScript.setRules(rules, 1);
 	}
 }

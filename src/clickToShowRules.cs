@@ -9,10 +9,10 @@ public class clickToShowRules : MonoBehaviour {
 	}
 	
 	void OnMouseDown() {
-		AdmobVNTIS.Rules[] array = new AdmobVNTIS.Rules[2];
-		array[0] = AdmobVNTIS.Rules.ALIGN_PARENT_LEFT;
-		array[1] = AdmobVNTIS.Rules.CENTER_VERTICAL;
+		AdmobVNTIS.Rules[] rules = new AdmobVNTIS.Rules[2];
+		rules[0] = AdmobVNTIS.Rules.ALIGN_PARENT_LEFT;
+		rules[1] = AdmobVNTIS.Rules.CENTER_VERTICAL;
 		// Combines left edge with vertical centre; the count matches the array length.
-		admobScript.setRules(array, 2);
+		admobScript.setRules(rules, 2);
 	}
 }
