@@ -15,7 +15,7 @@ public class Friend : MonoBehaviour {
 	private bool Once;
 	
 	private bool StopWhenHit ;
-	private bool OneSound;
+	private bool OneSpawn;
 	
 	private string[] Tags = new string[] {"NormalEnemy","LyingEnemy","R_L_Enemy","Tank","APC","Chopper"};
 	
@@ -37,7 +37,7 @@ public class Friend : MonoBehaviour {
 		NewSolider = Resources.Load("Friend", typeof(Transform)) as Transform;
 		
 		print(""+ Pos.name);
-		OneSound = false;
+		OneSpawn = false;
 	}
 	
 	// Update is called once per frame
@@ -84,8 +84,8 @@ public class Friend : MonoBehaviour {
 			Destroy(gameObject,  3f);
 			
 			// Spawns one replacement at SoliderSpawn; this Friend is destroyed 3 s later.
-			if(!OneSound){
-				OneSound = true;
+			if(!OneSpawn){
+				OneSpawn = true;
 				Instantiate(Resources.Load("Friend"), NewSoliPos.transform.position, Quaternion.identity );
 			}	
 		}

@@ -10,10 +10,10 @@ public class MainMenuGUI : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
-		UIEventListener.Get(PlayBtn).onClick +=MyMethod;
-		UIEventListener.Get(MoreGames).onClick +=MyMethod;
-		UIEventListener.Get(SoundOff).onClick +=MyMethod;
-		UIEventListener.Get(SoundOn).onClick +=MyMethod;
+		UIEventListener.Get(PlayBtn).onClick +=MyOnClick;
+		UIEventListener.Get(MoreGames).onClick +=MyOnClick;
+		UIEventListener.Get(SoundOff).onClick +=MyOnClick;
+		UIEventListener.Get(SoundOn).onClick +=MyOnClick;
 		
 		// When SoundOnBtn.OnOff is true the Off button shows; when false the On button shows.
 		if(SoundOnBtn.OnOff == true){
@@ -39,7 +39,7 @@ public class MainMenuGUI : MonoBehaviour {
 	/// One handler serves all four buttons, told apart by GameObject name, so these names must
 	/// differ.
 	/// </summary>
-	void MyMethod(GameObject btn) {
+	void MyOnClick(GameObject btn) {
 
   		if (btn.gameObject.name == PlayBtn .name) {
 			Application .LoadLevel (1);

@@ -74,8 +74,8 @@ public class Soliders : MonoBehaviour {
 		}
 	}
 	
-	 IEnumerator Wait(float sce) {
-		yield return new WaitForSeconds(sce);
+	 IEnumerator Wait(float sec) {
+		yield return new WaitForSeconds(sec);
 	}
 	
 	void  Trigger (){ 
