@@ -99,10 +99,7 @@ public static class Program
 		var camera = Obj("Main Camera");
 		camera.tag = "MainCamera";
 		camera.AddComponent<Camera>();
-		Obj("AdmobVNTISObject").AddComponent<AdmobVNTIS>();
-		Obj("AdmobVNTISInterstitialObject").AddComponent<AdmobVNTIS_Interstitial>();
-		var ads = Obj("Ads");
-		ads.AddComponent<OurAdController>();
+		var ads = AdObjects();
 		var tap = Label("TapToStart");
 		tap.AddComponent<TapToCon>().DeActivate = tap;
 
@@ -191,12 +188,22 @@ public static class Program
 		}
 	}
 
+	/// <summary>The ad objects OurAdController looks up, and the object that holds it.</summary>
+	public static GameObject AdObjects()
+	{
+		Obj("AdmobVNTISObject").AddComponent<AdmobVNTIS>();
+		Obj("AdmobVNTISInterstitialObject").AddComponent<AdmobVNTIS_Interstitial>();
+		var ads = Obj("Ads");
+		ads.AddComponent<OurAdController>();
+		return ads;
+	}
+
 	public static void Set(object script, string field, object value)
 	{
 		script.GetType().GetField(field).SetValue(script, value);
 	}
 
-	static GameObject Obj(string name, GameObject parent = null, bool active = true)
+	public static GameObject Obj(string name, GameObject parent = null, bool active = true)
 	{
 		var go = new GameObject(name);
 		if (parent != null) go.transform.parent = parent.transform;

@@ -27,9 +27,8 @@ public abstract class GameTest : IDisposable
 
 	protected static GameObject Obj(string name, string tag = "Untagged", GameObject parent = null, bool active = true)
 	{
-		var go = new GameObject(name) { tag = tag };
-		if (parent != null) go.transform.parent = parent.transform;
-		go.SetActive(active);
+		var go = Program.Obj(name, parent, active);
+		go.tag = tag;
 		return go;
 	}
 
@@ -55,15 +54,7 @@ public abstract class GameTest : IDisposable
 		return script;
 	}
 
-	/// <summary>The ad objects OurAdController looks up, and the object that holds it.</summary>
-	protected static GameObject AdObjects()
-	{
-		Obj("AdmobVNTISObject").AddComponent<AdmobVNTIS>();
-		Obj("AdmobVNTISInterstitialObject").AddComponent<AdmobVNTIS_Interstitial>();
-		var ads = Obj("Ads");
-		ads.AddComponent<OurAdController>();
-		return ads;
-	}
+	protected static GameObject AdObjects() => Program.AdObjects();
 
 	protected static AdmobVNTIS Banner => GameObject.Find("AdmobVNTISObject").GetComponent<AdmobVNTIS>();
 	protected static AdmobVNTIS_Interstitial Interstitial => GameObject.Find("AdmobVNTISInterstitialObject").GetComponent<AdmobVNTIS_Interstitial>();
